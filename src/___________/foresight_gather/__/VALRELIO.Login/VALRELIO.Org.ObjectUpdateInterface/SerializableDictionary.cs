@@ -87,14 +87,12 @@ namespace VALRELIO.Org.ObjectUpdateInterface
         /// <returns></returns>
         public static string DictionarySerializer(object obj, Type type)
         {
-            string str;
             using (StringWriter writer = new StringWriter())
             {
                 XmlSerializer serializer = new XmlSerializer(type);
                 serializer.Serialize(writer, obj);
-                str = writer.ToString();
+                return writer.ToString();
             }
-            return str;
         }
         /// <summary>
         /// 把字符串反序列化为对象
@@ -104,7 +102,6 @@ namespace VALRELIO.Org.ObjectUpdateInterface
         /// <returns></returns>
         public static object DictionaryDeserialize(Type type, string str)
         {
-            object result;
             using (StringReader reader = new StringReader(str))
             {
                 XmlReaderSettings settings = new XmlReaderSettings();
@@ -113,10 +110,9 @@ namespace VALRELIO.Org.ObjectUpdateInterface
                 using (XmlReader xmlReader = XmlReader.Create(reader, settings))
                 {
                     XmlSerializer serializer = new XmlSerializer(type);
-                    result = serializer.Deserialize(xmlReader);
+                    return serializer.Deserialize(xmlReader);
                 }
             }
-            return result;
         }
     }
 }
